@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class HomeButton : MonoBehaviour
+{
+		
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	void  OnMouseDown()
+	{
+	
+		Application.LoadLevel(1);
+	
+	}
+}
