@@ -28,6 +28,7 @@ namespace UnityEngine
 			coroutines.Clear();
 			loading = -1;
 			quit = false;
+			Application.loadedLevel = 0;
 			Open(0);
 			Frame();
 		}
@@ -55,10 +56,11 @@ namespace UnityEngine
 			}
 			foreach (var c in coroutines.ToList())
 			{
-				if (!objects.Contains(c.owner.gameObject) || c.wake <= frame)
+				bool live = objects.Contains(c.owner.gameObject);
+				if (!live || c.wake <= frame)
 				{
 					coroutines.Remove(c);
-					if (objects.Contains(c.owner.gameObject))
+					if (live)
 					{
 						Step(c.owner, c.routine);
 					}

@@ -13,13 +13,9 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject from = (GameObject)original, copy = Host.Add(from.name + "(Clone)");
+			GameObject copy = Host.Add(original.name + "(Clone)");
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			foreach (Component component in from.components)
-			{
-				copy.Attach(component.Copy());
-			}
 			return copy;
 		}
 
@@ -61,16 +57,10 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			T component = new T();
-			Attach(component);
-			return component;
-		}
-
-		internal void Attach(Component component)
-		{
-			component.gameObject = this;
+			T component = new T { gameObject = this };
 			components.Add(component);
 			Host.Call(component, "Awake");
+			return component;
 		}
 
 		public T GetComponent<T>() where T : Component
@@ -94,11 +84,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public AudioSource audio { get { return gameObject.GetComponent<AudioSource>(); } }
 		public GUIText guiText { get { return gameObject.GetComponent<GUIText>(); } }
-
-		internal Component Copy()
-		{
-			return (Component)MemberwiseClone();
-		}
 	}
 
 	public class Behaviour : Component
