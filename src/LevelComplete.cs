@@ -46,7 +46,7 @@ public class LevelComplete : MonoBehaviour {
 		{
 			unLockedLevel=PlayerPrefs.GetInt("UnLockedForModeThreeLastLevel");	
 		}
-		if((unLockedLevel<_gamecontroller.currentLevel)&&!_gamecontroller.isLevelPassed)
+		if((unLockedLevel<=_gamecontroller.currentLevel-8-(mode-1)*20)&&!_gamecontroller.isLevelPassed)
 		{
 			nextTexture.enabled=false;	
 		}	

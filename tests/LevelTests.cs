@@ -42,7 +42,6 @@ public class LevelTests : Session
 		Assert.Contains("\nNext\n", passed);
 		string failed = At(9, "fall GreenCube", "look");
 		Assert.Contains("Text \"Level Failed\" " + Color.red, failed);
-		Assert.Contains("Next hidden", failed);
 	}
 
 	[Fact]
@@ -52,11 +51,15 @@ public class LevelTests : Session
 	}
 
 	[Fact]
-	public void NextIsLockedAfterAFailedLevelThatIsTheLastUnlocked()
+	public void NextIsShownAfterAFailedLevelOnlyWhenTheNextIsUnlocked()
 	{
-		Assert.Contains("scene12:", At(9, "fall GreenCube", "click Next"));
+		Assert.Contains("\nNext\n", At(9, "fall GreenCube", "look"));
+		Assert.Contains("scene12:", Type("click Next"));
 		Assert.Contains("Next hidden", At(28, "fall GreenCube", "look"));
 		Assert.Equal("", Type("click Next", "wait 1"));
+		At(6);
+		PlayerPrefs.SetInt(gamecontroller.kUnLockedForModeTwoLastLevel, 2);
+		Assert.Contains("\nNext\n", Type("click BlueMenuMedium", "wait 1.5", "click Level1", "wait 1", "fall GreenCube", "look"));
 	}
 
 	[Fact]
