@@ -36,15 +36,15 @@ public class LevelComplete : MonoBehaviour {
 		_gamecontroller.ShowFullAds();
 		if(mode==1)
 		{
-			unLockedLevel=PlayerPrefs.GetInt("UnLockedForModeOneLastLevel");
+			unLockedLevel=PlayerPrefs.GetInt(gamecontroller.kUnLockedForModeOneLastLevel);
 		}
 		else if(mode==2)
 		{
-			unLockedLevel=PlayerPrefs.GetInt("UnLockedForModeTwoLastLevel");	
+			unLockedLevel=PlayerPrefs.GetInt(gamecontroller.kUnLockedForModeTwoLastLevel);	
 		}
 		else
 		{
-			unLockedLevel=PlayerPrefs.GetInt("UnLockedForModeThreeLastLevel");	
+			unLockedLevel=PlayerPrefs.GetInt(gamecontroller.kUnLockedForModeThreeLastLevel);	
 		}
 		if((unLockedLevel<=_gamecontroller.currentLevel-8-(mode-1)*20)&&!_gamecontroller.isLevelPassed)
 		{

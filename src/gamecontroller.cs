@@ -17,7 +17,7 @@ public class gamecontroller : MonoBehaviour, IRevMobListener
     public static void Share(string link, string pictureLink,
        string name, string caption, string description, string redirectUri)
     {
-        Application.OpenURL("http://www.facebook.com/dialog/feed" + "?app_id=" +
+        Application.OpenURL(ShareUrl + "?app_id=" +
             AppId1 + "&link=" + WWW.EscapeURL(link)
             + "&picture=" + WWW.EscapeURL(pictureLink)
             + "&name=" + WWW.EscapeURL(name)
