@@ -65,12 +65,12 @@ public class gamecontroller : MonoBehaviour, IRevMobListener
     // Update is called once per frame
     void Update()
     {
-        if (_levelTimerOne)
+        if (_levelTimerOn)
         {
             _levelCompleteTimer += Time.deltaTime;
             if (_levelCompleteTimer > 2)
             {
-                _levelTimerOne = false;
+                _levelTimerOn = false;
                 _levelCompleteTimer = 0;
                 LevelCompleted(true);
             }
@@ -127,7 +127,7 @@ public class gamecontroller : MonoBehaviour, IRevMobListener
 
     // singleton
     private static gamecontroller instance = null;
-    bool _levelTimerOne;
+    bool _levelTimerOn;
     float _levelCompleteTimer;
 
     //instance variable
@@ -193,7 +193,7 @@ public class gamecontroller : MonoBehaviour, IRevMobListener
     {
         if (isRedCollided)
         {
-            _levelTimerOne = true;
+            _levelTimerOn = true;
         }
     }
 
@@ -239,7 +239,7 @@ public class gamecontroller : MonoBehaviour, IRevMobListener
     {
         if (completed == false)
         {
-            _levelTimerOne = false;
+            _levelTimerOn = false;
             _levelCompleteTimer = 0;
         }
 
