@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class gamecontroller : MonoBehaviour, IRevMobListener
 {
-    public static string AppId1 = "YOUR_FACEBOOK_APP_ID";
+    public static string AppId = "YOUR_FACEBOOK_APP_ID";
     public const string kUnLockedForModeOneLastLevel = "UnLockedForModeOneLastLevel";
     public const string kUnLockedForModeTwoLastLevel = "UnLockedForModeTwoLastLevel";
     public const string kUnLockedForModeThreeLastLevel = "UnLockedForModeThreeLastLevel";
@@ -18,7 +18,7 @@ public class gamecontroller : MonoBehaviour, IRevMobListener
        string name, string caption, string description, string redirectUri)
     {
         Application.OpenURL(ShareUrl + "?app_id=" +
-            AppId1 + "&link=" + WWW.EscapeURL(link)
+            AppId + "&link=" + WWW.EscapeURL(link)
             + "&picture=" + WWW.EscapeURL(pictureLink)
             + "&name=" + WWW.EscapeURL(name)
             + "&caption=" + WWW.EscapeURL(caption)
