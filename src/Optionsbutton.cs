@@ -52,9 +52,9 @@ public class Optionsbutton : MonoBehaviour
 	
 	void OnMouseDown()
 	{
-			DestroyBlueCube();	
+			SelectOption();	
 	}
-	void DestroyBlueCube()
+	void SelectOption()
 	{	
 		if(gameObject.name=="BlueMenuSound")
 		{
